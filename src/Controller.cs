@@ -12,7 +12,6 @@ using PELDEBEX.Client.Framework.Tasks;
 using PELDEBEX.Client.Global;
 using PELDEBEX.ServerCluster.Client;
 using PELDEBEX.ServerCluster.Task;
-using PELDEBEX.ServerCluster.Calendar;
 using PELDEBEX.ServerCluster.Common;
 
 namespace PELDEBEX.Client.Task.Viewer

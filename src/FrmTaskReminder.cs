@@ -1,6 +1,5 @@
 using System;
 using PELDEBEX.Client.Access.Proxy;
-using PELDEBEX.Client.Framework.Properties;
 using PELDEBEX.Client.Icon;
 using PELDEBEX.Client.Language;
 using PELDEBEX.Library.FormLibrary;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using PELDEBEX.Client.Framework.Business;
 using PELDEBEX.Client.Framework.Default.EventArgs;
-using PELDEBEX.Client.Framework.Generic;
 using PELDEBEX.Client.Framework.Main.BusinessPanel.EventArgs;
 using PELDEBEX.Client.Framework.Main.Shell.EventArgs;
 using PELDEBEX.Client.Framework.Main.Shell.Types;
@@ -21,16 +20,11 @@ using PELDEBEX.ServerCluster.Task;
 using PELDEBEX.Client.Access.Cache.Shared;
 using PELDEBEX.Client.Access.Proxy;
 using PELDEBEX.Client.Framework;
-using PELDEBEX.Client.Task.Module;
-using PELDEBEX.Client.Framework.Main.Shell.Facade;
-using PELDEBEX.Client.Config;
 using PELDEBEX.Client.Icon;
 using PELDEBEX.Client.DragDrop;
 using System.IO;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using PELDEBEX.Client.Framework.Main.BusinessPanel;
 using PELDEBEX.Client.Global;
 using PELDEBEX.Library.FormLibrary;
 using PELDEBEX.ServerCluster.License;
@@ -821,7 +815,7 @@ namespace PELDEBEX.Client.Task.Viewer
         private void cmdViewHistory_ItemClick(object sender, ItemClickEventArgs e)
         {
             var evtArgs = new NewEventArgs<ServerCluster.Task.Task>(Task.Task, Task.Task.OwnerId, true);
-            Framework.Actions.PerformAction<ServerCluster.Task.Task, TaskKeys>("Task.Module.Viewer", TaskKeys.View, this, evtArgs);
+            Framework.Actions.PerformAction<ServerCluster.Task.Task, TaskKeys>("Task.Module.Viewer", TaskKeys.TaskLogHistoryDetails, this, evtArgs);
         }
 
         private void cmdAssign_Click(object sender, EventArgs e)
