@@ -19,12 +19,13 @@ namespace PELDEBEX.ServerCluster
         {
             BinaryFileTransferImpl = new BinaryFileTransfer();
             TaskDB = new TaskStore(BinaryFileTransferImpl);
+            ProjectDB = new ProjectStore(EntityDB);
         }
 
         public TaskStore TaskDB { get; }
         public Store<TaskProperty> TaskPropertyDB { get; } = new Store<TaskProperty>();
         public ItemRelationStore ItemRelationDB { get; } = new ItemRelationStore();
-        public ProjectStore ProjectDB { get; } = new ProjectStore();
+        public ProjectStore ProjectDB { get; }
         public BinaryFileTransfer BinaryFileTransferImpl { get; }
         public Store<User> UserDB { get; } = new Store<User>();
         public Store<EntityBase> EntityDB { get; } = new Store<EntityBase>();
@@ -63,14 +64,21 @@ namespace PELDEBEX.ServerCluster
 
     public class ProjectStore : Store<ProjectShort>
     {
+        readonly Store<EntityBase> entities;
+
+        internal ProjectStore(Store<EntityBase> entities) { this.entities = entities; }
+
         public IEnumerable<ProjectShort> LoadAllProjectsByUserId(Guid userId)
         {
             return ReadAll().Where(p => p.OwnerId == userId).ToList();
         }
 
+        /// <summary>The project, or the company a task is linked to in its place; null when there is neither.</summary>
         public ProjectShort ProjectFromProjectId(Guid id)
         {
-            return ReadAll().FirstOrDefault(p => p.Id == id);
+            var company = entities.ReadAll().FirstOrDefault(e => e.EntityType == EntityType.Company && e.Id == id);
+            return ReadAll().FirstOrDefault(p => p.Id == id)
+                ?? (company == null ? null : new ProjectShort { Id = company.Id, Name = company.Name });
         }
     }
 
