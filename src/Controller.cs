@@ -156,6 +156,7 @@ namespace PELDEBEX.Client.Task.Viewer
             
             var form = CreateView(task);
             form.ShowDialog();
+            form.Dispose();
             return null;
         }
 

@@ -131,8 +131,10 @@ namespace PELDEBEX.Client.Task.Viewer.Tests
                 var host = new TestHost();
                 var id = StoreTask(host);
                 string subject = null;
+                Form editor = null;
                 using (WhenShown(f => f is frmTaskViewer, f =>
                 {
+                    editor = f;
                     Assert.True(f.Modal);
                     subject = Get<TextEdit>(f, "txtSubject").Text;
                     f.Close();
@@ -141,6 +143,7 @@ namespace PELDEBEX.Client.Task.Viewer.Tests
                     host.Perform(StandardKeys.OpenModal, Args(id));
                 }
                 Assert.Equal("Call Jane", subject);
+                Assert.True(editor.IsDisposed);
             });
         }
 
