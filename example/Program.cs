@@ -31,9 +31,9 @@ namespace PELDEBEX.Example
         static void Main()
         {
             Application.EnableVisualStyles();
+            PELDEBEX.Client.Global.Global.LoginUserId = SampleData.Fill();
             var main = new MainWindow();
             PELDEBEX.Client.Global.Global.FrmMain = main;
-            PELDEBEX.Client.Global.Global.LoginUserId = SampleData.Fill();
             new BusinessPanel(main);
             new Shell(main);
             new ListPanel(main);

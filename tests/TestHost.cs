@@ -46,6 +46,7 @@ namespace PELDEBEX.Client.Task.Viewer.Tests
                 {
                     try { body(); } catch (Exception e) { error = e; }
                     foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                    System.IO.File.Delete(Config.TaskFilter.ConfigPath);
                     done.Set();
                 });
                 done.Wait();

@@ -418,15 +418,17 @@ namespace DevExpress.XtraEditors
     /// </summary>
     public class CheckedComboBoxEdit : TextBox
     {
-        readonly CheckedListBox list = new CheckedListBox { CheckOnClick = true, BorderStyle = BorderStyle.None };
-        readonly ToolStripDropDown dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+        readonly CheckedListBox list = new CheckedListBox { CheckOnClick = true, Dock = DockStyle.Fill };
+        readonly Form dropDown = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual };
         bool ticking;
 
         public CheckedComboBoxEdit()
         {
             ReadOnly = true;
             BackColor = SystemColors.Window;
-            dropDown.Items.Add(new ToolStripControlHost(list) { AutoSize = false, Margin = Padding.Empty });
+            dropDown.Controls.Add(list);
+            dropDown.Deactivate += delegate { dropDown.Hide(); };
+            list.LostFocus += delegate { dropDown.Hide(); };
             Properties.Items.Changed += delegate { FillList(); };
             list.ItemCheck += (s, e) =>
             {
@@ -472,8 +474,14 @@ namespace DevExpress.XtraEditors
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
-            dropDown.Items[0].Size = new Size(Width, Math.Min(200, Math.Max(1, list.Items.Count) * list.ItemHeight + 6));
-            dropDown.Show(this, 0, Height);
+            if (dropDown.Visible)
+            {
+                dropDown.Hide();
+                return;
+            }
+            dropDown.Bounds = new Rectangle(PointToScreen(new Point(0, Height)), new Size(Width, Math.Min(200, Math.Max(1, list.Items.Count) * list.ItemHeight + 6)));
+            dropDown.Show(FindForm());
+            list.Focus();
         }
     }
 
