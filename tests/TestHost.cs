@@ -46,7 +46,7 @@ namespace PELDEBEX.Client.Task.Viewer.Tests
                 {
                     try { body(); } catch (Exception e) { error = e; }
                     foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
-                    System.IO.File.Delete(Config.TaskFilter.ConfigPath);
+                    ForgetFilter();
                     done.Set();
                 });
                 done.Wait();
@@ -80,8 +80,13 @@ namespace PELDEBEX.Client.Task.Viewer.Tests
                     Server.TaskPropertyDB.Insert(property);
                 }
             }
-            System.IO.File.Delete(Config.TaskFilter.ConfigPath);
+            ForgetFilter();
             Controller = new Controller();
+        }
+
+        static void ForgetFilter()
+        {
+            if (System.IO.File.Exists(Config.TaskFilter.ConfigPath)) System.IO.File.Delete(Config.TaskFilter.ConfigPath);
         }
 
         public TaskProperty Property(TaskPropertyType type, bool isDefault)
