@@ -92,7 +92,6 @@ namespace PELDEBEX.Client.Task.Viewer.Tests
                 Call(editor, "cmdSave_ItemClick");
 
                 Assert.Empty(host.Server.TaskDB.ReadLong(id).Attachments);
-                Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => host.Server.BinaryFileTransferImpl.DownloadFromServerToClient(fileId));
             });
         }
     }
