@@ -173,7 +173,7 @@ namespace PELDEBEX.Example
             Tasks.Items.Clear();
             foreach (var row in ServerProvider.Server.TaskDB.ReadAll())
             {
-                var item = new ListViewItem(new[] { row.Subject, row.Status == null ? "" : row.Status.Name, row.StartDate.ToString("g") }) { Tag = row };
+                var item = new ListViewItem(new[] { row.Subject, row.Status == null ? "" : row.Status.Name, row.StartDate <= Constants.SqlMinimumDateTime ? "" : row.StartDate.ToString("g") }) { Tag = row };
                 Tasks.Items.Add(item);
             }
             if (Tasks.Items.Count > 0) Tasks.Items[0].Selected = true;
