@@ -159,13 +159,9 @@ namespace PELDEBEX.Client.Framework.Default.EventArgs
         public NewEventArgs(T item, Guid ownerId, bool notify)
         {
             Item = item;
-            OwnerId = ownerId;
-            Notify = notify;
         }
 
         public T Item { get; }
-        public Guid OwnerId { get; }
-        public bool Notify { get; }
     }
 
     public class ParameterEventArgs<T> : System.EventArgs
@@ -270,7 +266,6 @@ namespace PELDEBEX.Client.DragDrop
         {
             public Type ItemType;
             public int Priority;
-            public string Singular, Plural;
             public DropEffectHandler Effect;
             public DropActionHandler Action;
         }
@@ -282,7 +277,7 @@ namespace PELDEBEX.Client.DragDrop
         {
             List<Registration> list;
             if (!registry.TryGetValue(control, out list)) registry[control] = list = new List<Registration>();
-            list.Add(new Registration { ItemType = dragItemType, Priority = priority, Singular = singular, Plural = plural, Effect = effect, Action = action });
+            list.Add(new Registration { ItemType = dragItemType, Priority = priority, Effect = effect, Action = action });
         }
 
         public static void removeSupportedDrop(Control control) { registry.Remove(control); }
