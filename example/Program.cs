@@ -125,7 +125,7 @@ namespace PELDEBEX.Example
             Button("New task", () => Perform(StandardKeys.Create, null));
             Button("Open", () => Perform(StandardKeys.Open, Selected()));
             Button("Open modal", () => Perform(StandardKeys.OpenModal, Selected()));
-            Button("History", () => Actions.PerformAction<TaskItem, TaskKeys>("Task.Module.Viewer", TaskKeys.TaskLogHistoryDetails, this, Selected()));
+            Button("History", () => { var args = Selected(); if (args != null) Actions.PerformAction<TaskItem, TaskKeys>("Task.Module.Viewer", TaskKeys.TaskLogHistoryDetails, this, args); });
             Button("Filter", () => Actions.PerformAction<TaskItem, TaskKeys>("Task.Module.Viewer", TaskKeys.TaskFilterPanel, this,
                 new TaskFilterEventArgs(Shown == NavBarItemType.Companies && Entities.SelectedItems.Count > 0)));
             Button("Reminder", () => { var args = Selected(); if (args != null) new FrmTaskReminder(args.Item).Show(); });

@@ -74,12 +74,12 @@ namespace PELDEBEX.Client.Task.Viewer.Tests
         }
 
         [Fact]
-        public void Snooze_MovesThePopupReminder_AndDismissMarksItNotified()
+        public void Snooze_MovesThePopupReminder_TheEditorKeepsItsLabel_AndDismissMarksItNotified()
         {
             Ui(() =>
             {
                 var host = new TestHost();
-                var start = DateTime.Now.AddMinutes(60);
+                var start = DateTime.Now.AddMinutes(120);
                 var id = EditorTests.StoreTask(host, t =>
                 {
                     t.Task.StartDate = start.ToUniversalTime();
@@ -91,10 +91,16 @@ namespace PELDEBEX.Client.Task.Viewer.Tests
                 reminder.Show();
                 Assert.Equal("Call Jane\nStarts " + start.ToShortDateString() + " at " + start.ToShortTimeString(),
                     Get<Label>(reminder, "m_lblSubject").Text);
-                Get<ComboBoxEdit>(reminder, "m_cmbPopupReminder").Text = "15 minutes";
+                Get<ComboBoxEdit>(reminder, "m_cmbPopupReminder").Text = "5 minutes";
                 Get<SimpleButton>(reminder, "m_cmdSnooze").PerformClick();
                 Assert.False(reminder.Visible);
-                Assert.InRange(host.Server.TaskDB.ReadLong(id).PopupReminder.TimeBeforeStart, 43, 45);
+                Assert.InRange(host.Server.TaskDB.ReadLong(id).PopupReminder.TimeBeforeStart, 113, 115);
+
+                // The editor shows the snoozed minutes as the module maps them, a label the list lacks, and saves that.
+                var editor = EditorTests.Open(host, id);
+                Assert.Equal("1 hours", Get<ComboBoxEdit>(editor, "m_cmbPopupReminder").Text);
+                Call(editor, "cmdSave_ItemClick");
+                Assert.Equal(60, host.Server.TaskDB.ReadLong(id).PopupReminder.TimeBeforeStart);
 
                 reminder = new FrmTaskReminder(task);
                 reminder.Show();

@@ -291,11 +291,12 @@ namespace DevExpress.XtraEditors
     public class DateEdit : DateTimePicker
     {
         object editValue;
-        bool setting;
+        bool setting, droppedDown;
 
         public DateEdit()
         {
             Format = DateTimePickerFormat.Custom;
+            DropDown += delegate { droppedDown = true; };
             Properties.Changed += delegate { ShowValue(); };
             ShowValue();
         }
@@ -331,6 +332,7 @@ namespace DevExpress.XtraEditors
             var culture = CultureInfo.CurrentCulture.DateTimeFormat;
             CustomFormat = DateTime == DateTime.MinValue ? " "
                 : format == "g" || string.IsNullOrEmpty(format) ? culture.ShortDatePattern + " " + culture.ShortTimePattern : format;
+            Invalidate();
         }
 
         protected override void OnValueChanged(EventArgs eventargs)
@@ -338,9 +340,27 @@ namespace DevExpress.XtraEditors
             base.OnValueChanged(eventargs);
             if (!setting) EditValue = Value;
         }
+
+        /// <summary>Mono hides its drop-down calendar without raising CloseUp, then gives the picker the focus back.</summary>
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (droppedDown) OnCloseUp(e);
+        }
+
+        /// <summary>An empty editor takes the drop-down's date when it closes, so "Today" fills it.</summary>
+        protected override void OnCloseUp(EventArgs eventargs)
+        {
+            droppedDown = false;
+            base.OnCloseUp(eventargs);
+            if (DateTime == DateTime.MinValue) EditValue = Value;
+        }
     }
 
-    /// <summary>A drop-down list; setting Text to a listed label selects it.</summary>
+    /// <summary>
+    /// A drop-down list; setting Text to a listed label selects it, and any other text is shown
+    /// as it is, in a box the user can't type into, until an item is chosen.
+    /// </summary>
     public class ComboBoxEdit : ComboBox
     {
         public ComboBoxEdit()
@@ -365,7 +385,32 @@ namespace DevExpress.XtraEditors
         public override string Text
         {
             get { return base.Text; }
-            set { SelectedIndex = value == null ? -1 : base.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == value); }
+            set
+            {
+                var index = value == null ? -1 : base.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == value);
+                var unlisted = index < 0 && !string.IsNullOrEmpty(value);
+                DropDownStyle = unlisted ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+                SelectedIndex = index;
+                if (unlisted) base.Text = value;
+            }
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            if (SelectedIndex >= 0) DropDownStyle = ComboBoxStyle.DropDownList;
+            base.OnSelectedIndexChanged(e);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (DropDownStyle == ComboBoxStyle.DropDown && e.KeyCode == Keys.Delete) e.Handled = e.SuppressKeyPress = true;
+            base.OnKeyDown(e);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (DropDownStyle == ComboBoxStyle.DropDown) e.Handled = true;
+            base.OnKeyPress(e);
         }
     }
 

@@ -76,6 +76,7 @@ namespace PELDEBEX.Library.FormLibrary
             m_cmdDismiss.Click += delegate { MarkAsNotified(); Close(); };
             Controls.AddRange(new Control[] { m_imgDesc, m_lblSubject, m_cmbPopupReminder, m_cmdSnooze, m_cmdDismiss });
             ClientSize = new Size(380, 108);
+            Text = "Reminder";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
             StartPosition = FormStartPosition.CenterScreen;
