@@ -901,8 +901,8 @@ namespace PELDEBEX.Client.Task.Viewer
             if (m_lvwAttachment.SelectedItems.Count == 0)
                 return;
 
-            // Opening needs a server copy. For a task that was never saved, all attachments are
-            // local files with no BinaryFileId, so double-click does nothing.
+            // Double-click opens attachments only on a task that was saved; on a task never saved
+            // it does nothing.
             if (Task.Task.Id != Guid.Empty)
                 cmdOpenAttachment_ItemClick(null, null);
         }
@@ -987,9 +987,10 @@ namespace PELDEBEX.Client.Task.Viewer
         private void cmdOpenAttachment_ItemClick(object sender, ItemClickEventArgs e)
         {
             var attachment = ((ImageListBoxItem)m_lvwAttachment.SelectedItems[0]).Value as TaskAttachment;
-            // The file is always fetched from the server by BinaryFileId, and the downloaded local
-            // copy is opened with its default program.
-            string tempLoc = ServerProvider.Server.BinaryFileTransferImpl.DownloadFromServerToClient(attachment.BinaryFileId);
+            // A file attached in this session is opened from its local path; one with a BinaryFileId
+            // is fetched from the server first. The file is opened with its default program.
+            string tempLoc = attachment.BinaryFileId == Guid.Empty ? attachment.TempLoc
+                : ServerProvider.Server.BinaryFileTransferImpl.DownloadFromServerToClient(attachment.BinaryFileId);
             System.Diagnostics.Process.Start(tempLoc);
         }
 
@@ -1003,11 +1004,12 @@ namespace PELDEBEX.Client.Task.Viewer
                 dlg.FileName = attachment.DocumentName;
 
                 // Any result other than Cancel counts as confirmation. The server copy is
-                // downloaded first and then copied over the chosen path, replacing any file
-                // already there.
+                // downloaded first, or the local file of a new attachment is taken, and then
+                // copied over the chosen path, replacing any file already there.
                 if (dlg.ShowDialog() != DialogResult.Cancel)
                 {
-                    string tempLoc = ServerProvider.Server.BinaryFileTransferImpl.DownloadFromServerToClient(attachment.BinaryFileId);
+                    string tempLoc = attachment.BinaryFileId == Guid.Empty ? attachment.TempLoc
+                        : ServerProvider.Server.BinaryFileTransferImpl.DownloadFromServerToClient(attachment.BinaryFileId);
 
                     string outputFilename = dlg.FileName;
 
@@ -1024,9 +1026,7 @@ namespace PELDEBEX.Client.Task.Viewer
             // do with DeletedAttachments after saving.
             DeletedAttachments.Add(attachment);
 
-            // This removes by SelectedIndex, while the attachment recorded above came from
-            // SelectedItems[0].
-            m_lvwAttachment.Items.RemoveAt(m_lvwAttachment.SelectedIndex);
+            m_lvwAttachment.Items.RemoveAt(m_lvwAttachment.SelectedIndices[0]);
             m_lvwAttachment.SelectedItem = null;
         }
 
@@ -1051,11 +1051,11 @@ namespace PELDEBEX.Client.Task.Viewer
             // those closes without a prompt.
             if (txtSubject.Text != (Task.Task.Subject == null ? "" : Task.Task.Subject)) bDataChanged = true;
             if (txtDescription.Text != (Task.Task.Description == null ? "" : Task.Task.Description)) bDataChanged = true;
-            // The editor value is compared with the stored date converted to local time. A value
+            // The editor value is compared with the stored date, as InitTask loaded it. A value
             // equal to the editor minimum is treated as an unset date and never counts as a
             // change.
-            if (dtpStartDate.DateTime != Task.Task.StartDate.ToLocalTime() && dtpStartDate.DateTime != dtpStartDate.Properties.MinValue) bDataChanged = true;
-            if (dtpEndDate.DateTime != Task.Task.EndDate.ToLocalTime() && dtpEndDate.DateTime != dtpEndDate.Properties.MinValue) bDataChanged = true;
+            if (dtpStartDate.DateTime != Task.Task.StartDate && dtpStartDate.DateTime != dtpStartDate.Properties.MinValue) bDataChanged = true;
+            if (dtpEndDate.DateTime != Task.Task.EndDate && dtpEndDate.DateTime != dtpEndDate.Properties.MinValue) bDataChanged = true;
             if ((float)numPercentComplete.Value != Task.Task.PercentComplete) bDataChanged = true;
             // Equality is checked on the TaskProperty objects themselves. Clearing a combo leaves
             // EditValue null, and that does not count as a change.

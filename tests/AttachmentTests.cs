@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -32,14 +33,30 @@ namespace PELDEBEX.Client.Task.Viewer.Tests
             Call(editor, "m_lvwAttachment_DragDrop", list, drag);
         }
 
+        /// <summary>Saves the selected attachment through the editor's Save As dialog.</summary>
+        static void SaveAs(frmTaskViewer editor, string target)
+        {
+            using (WhenShown(f => f.GetType().Name.Contains("Dialog") && !(f is frmTaskViewer), f =>
+            {
+                var controls = f.Controls.Cast<Control>().ToList();
+                controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = target;
+                controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+            }))
+            {
+                Call(editor, "cmdSaveAttachment_ItemClick");
+            }
+        }
+
         [Fact]
-        public void DroppedFile_IsAddedOnce_SavedAndComesBackByteForByteThroughSaveAs()
+        public void DroppedFile_IsAddedOnce_OpensAndSavesAsFromItsOwnFile_AndComesBackByteForByteAfterSave()
         {
             Ui(() =>
             {
                 var host = new TestHost();
-                var bytes = Enumerable.Range(0, 3000).Select(i => (byte)(i * 7)).ToArray();
-                var file = TempFile("offer.pdf", bytes);
+                // A script that marks itself opened, so that opening it with its default program shows.
+                var bytes = System.Text.Encoding.ASCII.GetBytes("#!/bin/sh\ntouch \"$0.opened\"\n");
+                var file = TempFile("offer.sh", bytes);
+                System.Diagnostics.Process.Start("chmod", "+x " + file).WaitForExit();
                 host.Perform(PELDEBEX.Client.Framework.Generic.StandardKeys.Create, null);
                 var editor = host.Editors.Single();
                 Get<TextEdit>(editor, "txtSubject").Text = "With attachment";
@@ -47,23 +64,21 @@ namespace PELDEBEX.Client.Task.Viewer.Tests
                 Drop(editor, file);
                 Drop(editor, file);
                 var list = Get<ImageListBoxControl>(editor, "m_lvwAttachment");
-                Assert.Equal("offer.pdf", list.Items.Cast<object>().Single().ToString());
+                Assert.Equal("offer.sh", list.Items.Cast<object>().Single().ToString());
+                list.SelectedIndex = 0;
+                Call(editor, "m_lvwAttachment_KeyDown", list, new KeyEventArgs(Keys.Return));
+                Assert.True(SpinWait.SpinUntil(() => File.Exists(file + ".opened"), 5000));
+                var local = Path.Combine(Path.GetDirectoryName(file), "local.sh");
+                SaveAs(editor, local);
+                Assert.Equal(bytes, File.ReadAllBytes(local));
                 Call(editor, "cmdSave_ItemClick");
 
                 var id = host.Shell.Received.Single().Item2.Id;
                 editor = EditorTests.Open(host, id);
                 list = Get<ImageListBoxControl>(editor, "m_lvwAttachment");
                 list.SelectedIndex = 0;
-                var target = Path.Combine(Path.GetDirectoryName(file), "copy.pdf");
-                using (WhenShown(f => f.GetType().Name.Contains("Dialog") && !(f is frmTaskViewer), f =>
-                {
-                    var controls = f.Controls.Cast<Control>().ToList();
-                    controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = target;
-                    controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                }))
-                {
-                    Call(editor, "cmdSaveAttachment_ItemClick");
-                }
+                var target = Path.Combine(Path.GetDirectoryName(file), "copy.sh");
+                SaveAs(editor, target);
                 Assert.Equal(bytes, File.ReadAllBytes(target));
             });
         }
