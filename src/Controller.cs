@@ -85,7 +85,7 @@ namespace PELDEBEX.Client.Task.Viewer
         /// </summary>
         EventArgs OnCreate(string key, object sender, EventArgs e)
         {
-            var opportunity = new TaskLong
+            var task = new TaskLong
             {
                 Task =
                     new PELDEBEX.ServerCluster.Task.Task
@@ -96,13 +96,13 @@ namespace PELDEBEX.Client.Task.Viewer
             // One read of all properties serves all three lookups. A type with no default row
             // leaves that field null.
             var allTaskProperties = ServerProvider.Server.TaskPropertyDB.ReadAll().ToList();
-            opportunity.Task.Status =
+            task.Task.Status =
                 allTaskProperties.FirstOrDefault(p =>
                 p.PropertyType == TaskPropertyType.Status && p.IsDefault);
-            opportunity.Task.Priority =
+            task.Task.Priority =
                 allTaskProperties.FirstOrDefault(p =>
                 p.PropertyType == TaskPropertyType.Priority && p.IsDefault);
-            opportunity.Task.Type =
+            task.Task.Type =
                   allTaskProperties.FirstOrDefault(p =>
                   p.PropertyType == TaskPropertyType.Type && p.IsDefault);
 
@@ -115,7 +115,7 @@ namespace PELDEBEX.Client.Task.Viewer
             {
                 var parent = items.FirstOrDefault(x => x.EntityType == EntityType.Company);
                 if (parent != null)
-                    opportunity.ProjectID = parent.Id;
+                    task.ProjectID = parent.Id;
             }
             var curModule = sender as IModule;
             // Direct cast: e must be a ComposeArgs or null, or this throws. The null checks below
@@ -124,15 +124,15 @@ namespace PELDEBEX.Client.Task.Viewer
             if (curModule != null && curModule.ModuleInfo.Name == "Opportunity.Editor.Modules.OpportunityEditor" &&
                 args != null && args.ParentEntity != null && args.ParentEntity.EntityType == EntityType.Company)
             {
-                opportunity.ProjectID = args.ParentEntity.Id;
+                task.ProjectID = args.ParentEntity.Id;
             }
 
             if (args != null && !string.IsNullOrEmpty(args.Title))
-                opportunity.Task.Subject = args.Title;
+                task.Task.Subject = args.Title;
             if (args != null && !string.IsNullOrEmpty(args.Description))
-                opportunity.Task.Description = args.Description;
+                task.Task.Description = args.Description;
 
-            var form = CreateView(opportunity);
+            var form = CreateView(task);
             // The compose args ride on the form's Tag so OnSave can create the entity relations
             // after the insert assigns an Id.
             form.Tag = e;
@@ -229,14 +229,14 @@ namespace PELDEBEX.Client.Task.Viewer
 
         EventArgs OnShowFilter(string key, object sender, EventArgs e)
         {
-            var ar = e as TaskFilterEventArgs;
+            var args = e as TaskFilterEventArgs;
 
-            if (ar == null)
+            if (args == null)
                 return null;
 
             // Modal and disposed on exit; the list panel refreshes only on OK, so a cancel changes
             // nothing.
-            using (var frm = new frmFilter(ar.IsCompany))
+            using (var frm = new frmFilter(args.IsCompany))
             {
                 frm.Owner = Global.Global.FrmMain;
                 var result = frm.ShowDialog();
