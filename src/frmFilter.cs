@@ -78,18 +78,18 @@ namespace PELDEBEX.Client.Task.Viewer
 
             // Types, priorities and statuses come from one server read and are split by
             // PropertyType, so each list holds only its own kind.
-            var tmp = PELDEBEX.Client.Access.Proxy.ServerProvider.Server.TaskPropertyDB.ReadAll();
+            var properties = PELDEBEX.Client.Access.Proxy.ServerProvider.Server.TaskPropertyDB.ReadAll();
 
-            var types = from t in tmp where t.PropertyType == PELDEBEX.ServerCluster.Task.TaskPropertyType.Type select t;
-            var prioritys = from t in tmp where t.PropertyType == PELDEBEX.ServerCluster.Task.TaskPropertyType.Priority select t;
-            var statuss = from t in tmp where t.PropertyType == PELDEBEX.ServerCluster.Task.TaskPropertyType.Status select t;
+            var types = from t in properties where t.PropertyType == PELDEBEX.ServerCluster.Task.TaskPropertyType.Type select t;
+            var priorities = from t in properties where t.PropertyType == PELDEBEX.ServerCluster.Task.TaskPropertyType.Priority select t;
+            var statuses = from t in properties where t.PropertyType == PELDEBEX.ServerCluster.Task.TaskPropertyType.Status select t;
 
             lstType.Properties.Items.AddRange(
                 (from x in types select new DevExpress.XtraEditors.Controls.CheckedListBoxItem(x.Id, x.Name, System.Windows.Forms.CheckState.Unchecked, true)).ToArray());
             lstPriority.Properties.Items.AddRange(
-                (from x in prioritys select new DevExpress.XtraEditors.Controls.CheckedListBoxItem(x.Id, x.Name, System.Windows.Forms.CheckState.Unchecked, true)).ToArray());
+                (from x in priorities select new DevExpress.XtraEditors.Controls.CheckedListBoxItem(x.Id, x.Name, System.Windows.Forms.CheckState.Unchecked, true)).ToArray());
             lstStatus.Properties.Items.AddRange(
-                (from x in statuss select new DevExpress.XtraEditors.Controls.CheckedListBoxItem(x.Id, x.Name, System.Windows.Forms.CheckState.Unchecked, true)).ToArray());
+                (from x in statuses select new DevExpress.XtraEditors.Controls.CheckedListBoxItem(x.Id, x.Name, System.Windows.Forms.CheckState.Unchecked, true)).ToArray());
   
 
 
