@@ -384,7 +384,6 @@ namespace PELDEBEX.Client.Task.Viewer
                 }
                 else if (Task.EmailReminder.TimeBeforeStart == 10080)
                 {
-                    days = Task.EmailReminder.TimeBeforeStart / 1440;
                     cmbEmailReminder.Text = "1 week";
                 }
                 else if (Task.EmailReminder.TimeBeforeStart > 10080)
@@ -435,7 +434,6 @@ namespace PELDEBEX.Client.Task.Viewer
                 }
                 else if (Task.PopupReminder.TimeBeforeStart == 10080)
                 {
-                    days = Task.PopupReminder.TimeBeforeStart / 1440;
                     m_cmbPopupReminder.Text = "1 week";
                 }
                 else if (Task.PopupReminder.TimeBeforeStart > 10080)
@@ -719,8 +717,8 @@ namespace PELDEBEX.Client.Task.Viewer
 
             for (int i = 0; i < list.Properties.Items.Count; i++)
             {
-                var item2 = ((ImageComboBoxItem)list.Properties.Items[i]).Value as TaskProperty;
-                if (item2.Id == item.Id)
+                var listProperty = ((ImageComboBoxItem)list.Properties.Items[i]).Value as TaskProperty;
+                if (listProperty.Id == item.Id)
                 {
                     list.SelectedIndex = i;
                     return;
@@ -784,7 +782,7 @@ namespace PELDEBEX.Client.Task.Viewer
         {
             // Only Yes deletes. Both No and Cancel leave the form open, and the default button is
             // No.
-            if (PELDEBEXMessageBox.Show(LanguageService.GetString(string.Format("Form.Task.Viewer.frmTaskViewer.ConfirmDelete.Message"), txtSubject.Text) , LanguageService.GetString("Form.Task.Viewer.frmTaskViewer.ConfirmDelete.Caption"),
+            if (PELDEBEXMessageBox.Show(LanguageService.GetString("Form.Task.Viewer.frmTaskViewer.ConfirmDelete.Message", txtSubject.Text) , LanguageService.GetString("Form.Task.Viewer.frmTaskViewer.ConfirmDelete.Caption"),
                 MessageBoxButtons.YesNoCancel,
                 MessageBoxIcon.Warning,
                 MessageBoxDefaultButton.Button2) == DialogResult.Yes)
@@ -1011,9 +1009,7 @@ namespace PELDEBEX.Client.Task.Viewer
                     string tempLoc = attachment.BinaryFileId == Guid.Empty ? attachment.TempLoc
                         : ServerProvider.Server.BinaryFileTransferImpl.DownloadFromServerToClient(attachment.BinaryFileId);
 
-                    string outputFilename = dlg.FileName;
-
-                    File.Copy(tempLoc, outputFilename, true);
+                    File.Copy(tempLoc, dlg.FileName, true);
                 }
             }
         }
@@ -1082,16 +1078,16 @@ namespace PELDEBEX.Client.Task.Viewer
         {
             m_lstLinkedTo.Items.Clear();
             var relations = ServerProvider.Server.ItemRelationDB.ListAll(ItemType.Task, Task.Task.Id);
-            var rightObjs = new List<EntityBase>();
+            var linkedEntities = new List<EntityBase>();
 
             foreach (var relation in relations)
             {
                 // The Left side of each relation is taken as the linked entity, with the task on
                 // the other side.
-                rightObjs.Add(new EntityBase(relation.LeftType, relation.LeftId));
+                linkedEntities.Add(new EntityBase(relation.LeftType, relation.LeftId));
             }
 
-            foreach (var entity in rightObjs)
+            foreach (var entity in linkedEntities)
             {
                 var entityItem = CommonDB.GetEntityItem(entity);
                 if (entityItem == null)
